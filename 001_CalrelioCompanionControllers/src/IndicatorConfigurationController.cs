@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using Calrelio.Companion.Data;
+using Calrelio.Companion.Data.Model;
+
+namespace Calrelio.Companion.Controllers
+{
+	static public class IndicatorConfigurationController
+	{
+		#region Functions
+
+
+		/// <summary>
+		/// Reads indicator config data from file.
+		/// </summary>
+		/// <returns></returns>
+		public static IndicatorConfiguration ReadConfiguration(FileRequest request)
+		{
+			if (request == null)
+			{
+				return null;
+			}
+
+			if (String.IsNullOrWhiteSpace(request.Drivepath))
+			{
+				return null;
+			}
+
+			// The path uses the same model-suffix folder as the ID files, then the shared
+			// CFG\CFG.dat path.
+			string cfgFileDirectory = Path.Combine(request.Drivepath, request.Model.ToString().Substring(3));
+			cfgFileDirectory = Path.Combine(cfgFileDirectory, UsbDriveController.PartialConfigurationPath);
+
+			if (!File.Exists(cfgFileDirectory))
+			{
+				return null;
+			}
+			
+			IndicatorConfiguration indicatorConfiguration = null;
+
+			int recordByteLength = 0;
+
+			// Each model's config is one fixed-size block; a model not listed here returns null.
+			if (request.Model == SupportedModels.Model1_0 || request.Model == SupportedModels.Model1)
+			{
+				recordByteLength = 4;
+			}
+			else if (request.Model == SupportedModels.Model3)
+			{
+				recordByteLength = 43;
+			}
+			else if(request.Model == SupportedModels.Model4)
+			{
+				recordByteLength = 529;
+			}
+
+			if (recordByteLength == 0)
+			{
+				return null;
+			}
+
+			BinaryReader br = new BinaryReader(new FileStream(cfgFileDirectory, FileMode.Open, FileAccess.Read, FileShare.None));
+			
+			byte[] buffer = new byte[recordByteLength];
+			int bytesRead = 0;
+		
+			bytesRead = br.Read(buffer, 0, buffer.Length);
+			// A file shorter than the block yields a null configuration instead of partial values.
+			if (bytesRead > 0 && bytesRead == recordByteLength)
+			{
+				indicatorConfiguration = new IndicatorConfiguration();
+			
+				if (request.Model == SupportedModels.Model1_0 || request.Model == SupportedModels.Model1)
+				{
+					// Model1 layout: units flag, decimal precision, interval and indicator ID, one
+					// byte each.
+					indicatorConfiguration.IsUSA = buffer[0] == 0 ? false : true;
+					indicatorConfiguration.Scale1.DecimalPointPrecision = (int)buffer[1];
+					indicatorConfiguration.Scale1.Interval = buffer[2];
+					indicatorConfiguration.IndicatorId = (int)buffer[3];
+				}
+				else if (request.Model == SupportedModels.Model3)
+				{
+					// Model3 layout: 4 header bytes, then 13 bytes per scale for three scales: 4 +
+					// 3 * 13 = 43.
+					indicatorConfiguration.IsUSA = buffer[0] == 0 ? false : true;
+					indicatorConfiguration.IndicatorId = (int)buffer[1];
+					indicatorConfiguration.NumberOfScales = buffer[2];
+					indicatorConfiguration.IsTotalized = buffer[3] == 0 ? false : true;
+
+					indicatorConfiguration.Scale1.DecimalPointPrecision = (int)buffer[4];
+					indicatorConfiguration.Scale1.Interval = buffer[5];
+					indicatorConfiguration.Scale1.Capacity = System.BitConverter.ToInt32(buffer, 6);
+					indicatorConfiguration.Scale1.NumberOfWeightRanges = buffer[10];
+					indicatorConfiguration.Scale1.DecimalPointPrecision2 = (int)buffer[11];
+					indicatorConfiguration.Scale1.Interval2 = buffer[12];
+					indicatorConfiguration.Scale1.Capacity1 = System.BitConverter.ToInt32(buffer, 13);
+					
+					indicatorConfiguration.Scale2.DecimalPointPrecision = (int)buffer[17];
+					indicatorConfiguration.Scale2.Interval = buffer[18];
+					indicatorConfiguration.Scale2.Capacity = System.BitConverter.ToInt32(buffer, 19);
+					indicatorConfiguration.Scale2.NumberOfWeightRanges = buffer[23];
+					indicatorConfiguration.Scale2.DecimalPointPrecision2 = (int)buffer[24];
+					indicatorConfiguration.Scale2.Interval2 = buffer[25];
+					indicatorConfiguration.Scale2.Capacity1 = System.BitConverter.ToInt32(buffer, 26);
+					
+					indicatorConfiguration.Scale3.DecimalPointPrecision = (int)buffer[30];
+					indicatorConfiguration.Scale3.Interval = buffer[31];
+					indicatorConfiguration.Scale3.Capacity = System.BitConverter.ToInt32(buffer, 32);
+					indicatorConfiguration.Scale3.NumberOfWeightRanges = buffer[36];
+					indicatorConfiguration.Scale3.DecimalPointPrecision2 = (int)buffer[37];
+					indicatorConfiguration.Scale3.Interval2 = buffer[38];
+					indicatorConfiguration.Scale3.Capacity1 = System.BitConverter.ToInt32(buffer, 39);
+				}
+				else if (request.Model == SupportedModels.Model4)
+				{
+					// Model4 scale fields are read one byte past offset 48, so interval is at 55
+					// and capacity at 50.
+					var offset = sizeof(byte);
+
+					//Determine if the indictor is configured for USA or Metric
+					indicatorConfiguration.IsUSA = (buffer[48 + 16] & 0x02) == 0x02 ? true : false;
+					indicatorConfiguration.IndicatorId = 0;
+					indicatorConfiguration.NumberOfScales = buffer[0];
+					indicatorConfiguration.IsTotalized = false;
+					indicatorConfiguration.Scale1.DecimalPointPrecision = 0;  //Decimal Point Precision
+					indicatorConfiguration.Scale1.Interval = buffer[48 + offset + 6];   //Interval value
+					// Capacity is stored as a float here and truncated to an int.
+					indicatorConfiguration.Scale1.Capacity = (int)System.BitConverter.ToSingle(buffer, 48 + offset + 2);   //Capacity value					
+				}
+			}
+
+			br.Close();
+
+			return indicatorConfiguration;
+		}
+
+		#endregion
+	}
+}
