@@ -54,20 +54,20 @@ namespace Calrelio.Companion.Controllers
 
 			// Record size depends on model and mode; any pair not listed here leaves it at zero
 			// and the method returns null.
-			if (request.Model == SupportedModels.Model1)
+			if (request.Model == SupportedModels.CS_210)
 			{
-				if (request.Mode == ModeOfOperation.License)
+				if (request.Mode == ModeOfOperation.IDS)
 				{
 					recordByteLength = 24;
 				}
-				else if (request.Mode == ModeOfOperation.Trim)
+				else if (request.Mode == ModeOfOperation.DFC)
 				{
 					recordByteLength = 32;
 				}
 			}
-			else if (request.Model == SupportedModels.Model3)
+			else if (request.Model == SupportedModels.CS_225)
 			{
-				if (request.Mode == ModeOfOperation.License)
+				if (request.Mode == ModeOfOperation.IDS)
 				{
 					recordByteLength = 65;
 				}
@@ -96,9 +96,9 @@ namespace Calrelio.Companion.Controllers
 				{
 					id = new Identifier();
 
-					if (request.Model == SupportedModels.Model1)
+					if (request.Model == SupportedModels.CS_210)
 					{
-						if (request.Mode == ModeOfOperation.License)
+						if (request.Mode == ModeOfOperation.IDS)
 						{
 							// IDs are 7 ASCII bytes padded with nulls or spaces; trimming removes
 							// the padding.
@@ -116,7 +116,7 @@ namespace Calrelio.Companion.Controllers
 							id.AccumLoads = BitConverter.ToInt32(buffer, 16);
 							id.IndicatorId = (int)buffer[20];
 						}
-						if (request.Mode == ModeOfOperation.Trim)
+						if (request.Mode == ModeOfOperation.DFC)
 						{
 							id.Id = Encoding.ASCII.GetString(buffer, 0, 7).Trim(charactersToTrim);
 							// Trim records pack fields with no flag byte, so the ints start at
@@ -129,17 +129,17 @@ namespace Calrelio.Companion.Controllers
 							id.IndicatorId = (int)buffer[27];
 						}
 					}
-					else if (request.Model == SupportedModels.Model3)
+					else if (request.Model == SupportedModels.CS_225)
 					{
-						if (request.Mode == ModeOfOperation.License)
+						if (request.Mode == ModeOfOperation.IDS)
 						{
 							// Model3 records hold two 13-byte ASCII fields, then weights at 26 and
-							// 30, a flag character at 34 and loads at 35.
+							// 30, a flag byte at 34 and loads at 35.
 							id.Id = Encoding.ASCII.GetString(buffer, 0, 13).Trim(charactersToTrim);
 							id.ReferenceId = Encoding.ASCII.GetString(buffer, 13, 13).Trim(charactersToTrim);
 							id.AccumWeight = BitConverter.ToInt32(buffer, 26) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 							id.TareWeight = BitConverter.ToInt32(buffer, 30) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.TareFlag = ((char)buffer[34]).ToString();
+							id.TareFlag = buffer[34].ToString();
 							id.AccumLoads = (int)BitConverter.ToInt32(buffer, 35);
 						}
 					}
@@ -212,9 +212,9 @@ namespace Calrelio.Companion.Controllers
 			foreach (Identifier id in request.ExportIds)
 			{
 
-				if (request.Model == SupportedModels.Model1)
+				if (request.Model == SupportedModels.CS_210)
 				{
-					if (request.Mode == ModeOfOperation.Trim)
+					if (request.Mode == ModeOfOperation.DFC)
 					{
 						// Longer IDs are cut to 7 bytes; shorter ones stay null-padded because the
 						// array starts zeroed.
@@ -241,7 +241,7 @@ namespace Calrelio.Companion.Controllers
 						bw.Write((byte)0);
 						bw.Write((byte)0);
 					}
-					else if (request.Mode == ModeOfOperation.License)                    
+					else if (request.Mode == ModeOfOperation.IDS)                    
 					{
 						var idPadded = new byte[7];
 						for (int i = 0; i < id.Id.Length && i < 7; i++)
@@ -263,9 +263,9 @@ namespace Calrelio.Companion.Controllers
                         bw.Write((byte)0);
 					}
 				}
-				else if (request.Model == SupportedModels.Model3)
+				else if (request.Model == SupportedModels.CS_225)
 				{
-					if(request.Mode == ModeOfOperation.License)
+					if(request.Mode == ModeOfOperation.IDS)
 					{
 						byte[] theId = new byte[13];
 						Encoding.ASCII.GetBytes(id.Id, 0, id.Id.Length >= 13 ? 13 : id.Id.Length, theId, 0);

@@ -41,15 +41,15 @@ namespace Calrelio.Companion.Controllers
 			int recordByteLength = 0;
 
 			// Each model's config is one fixed-size block; a model not listed here returns null.
-			if (request.Model == SupportedModels.Model1_0 || request.Model == SupportedModels.Model1)
+			if (request.Model == SupportedModels.CS_205 || request.Model == SupportedModels.CS_210)
 			{
 				recordByteLength = 4;
 			}
-			else if (request.Model == SupportedModels.Model3)
+			else if (request.Model == SupportedModels.CS_225)
 			{
 				recordByteLength = 43;
 			}
-			else if(request.Model == SupportedModels.Model4)
+			else if(request.Model == SupportedModels.CS_825)
 			{
 				recordByteLength = 529;
 			}
@@ -70,7 +70,7 @@ namespace Calrelio.Companion.Controllers
 			{
 				indicatorConfiguration = new IndicatorConfiguration();
 			
-				if (request.Model == SupportedModels.Model1_0 || request.Model == SupportedModels.Model1)
+				if (request.Model == SupportedModels.CS_205 || request.Model == SupportedModels.CS_210)
 				{
 					// Model1 layout: units flag, decimal precision, interval and indicator ID, one
 					// byte each.
@@ -79,7 +79,7 @@ namespace Calrelio.Companion.Controllers
 					indicatorConfiguration.Scale1.Interval = buffer[2];
 					indicatorConfiguration.IndicatorId = (int)buffer[3];
 				}
-				else if (request.Model == SupportedModels.Model3)
+				else if (request.Model == SupportedModels.CS_225)
 				{
 					// Model3 layout: 4 header bytes, then 13 bytes per scale for three scales: 4 +
 					// 3 * 13 = 43.
@@ -112,7 +112,7 @@ namespace Calrelio.Companion.Controllers
 					indicatorConfiguration.Scale3.Interval2 = buffer[38];
 					indicatorConfiguration.Scale3.Capacity1 = System.BitConverter.ToInt32(buffer, 39);
 				}
-				else if (request.Model == SupportedModels.Model4)
+				else if (request.Model == SupportedModels.CS_825)
 				{
 					// Model4 scale fields are read one byte past offset 48, so interval is at 55
 					// and capacity at 50.

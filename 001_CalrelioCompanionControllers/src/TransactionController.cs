@@ -136,7 +136,7 @@ namespace Calrelio.Companion.Controllers
 
                 #region data validation
 
-                if (request.Model == SupportedModels.MODEL_205)
+                if (request.Model == SupportedModels.CS_205)
                 {
                     isHeader = false;
                     // Read_205_Transaction reads fields[0] to fields[9].
@@ -145,10 +145,10 @@ namespace Calrelio.Companion.Controllers
                         continue;
                     }
                 }
-                else if (request.Model == SupportedModels.MODEL_210)
+                else if (request.Model == SupportedModels.CS_210)
                 {
                     isHeader = false;
-                    if (request.Mode == ModeOfOperation.ID7 || request.Mode == ModeOfOperation.AUTO || request.Mode == ModeOfOperation.MANUAL || request.Mode == ModeOfOperation.EID)
+                    if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PWC || request.Mode == ModeOfOperation.PKG)
                     {
                         // The STD reader reads up to fields[12].
                         if (fields.Count() < 13)
@@ -188,10 +188,10 @@ namespace Calrelio.Companion.Controllers
                     }
                 }
 
-                else if (request.Model == SupportedModels.MODEL_225)
+                else if (request.Model == SupportedModels.CS_225)
                 {
                     isHeader = false;
-                    if (request.Mode == ModeOfOperation.ID7 || request.Mode == ModeOfOperation.AUTO || request.Mode == ModeOfOperation.EID || request.Mode == ModeOfOperation.MANUAL)
+                    if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PKG || request.Mode == ModeOfOperation.PWC)
                     {
                         // The STD reader needs fields[0] to fields[12]. Scale weights after that
                         // are read only when present.
@@ -200,7 +200,7 @@ namespace Calrelio.Companion.Controllers
                             continue;
                         }
                     }
-                    else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.TFMS)
+                    else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.DFC)
                     {
                         // The IDS reader needs fields[0] to fields[18]. TFMS files use the same
                         // layout as IDS.
@@ -209,11 +209,10 @@ namespace Calrelio.Companion.Controllers
                             continue;
                         }
                     }
-                    else if (request.Mode == ModeOfOperation.HATCH)
+                    else if (request.Mode == ModeOfOperation.BAT)
                     {
-                        // The HATCH reader reads up to fields[6]. Nine is more than it needs, so
-                        // shorter lines are skipped.
-                        if (fields.Count() < 9)
+                        // The HATCH reader reads up to fields[6].
+                        if (fields.Count() < 7)
                         {
                             continue;
                         }
@@ -223,7 +222,7 @@ namespace Calrelio.Companion.Controllers
                         continue;
                     }
                 }
-                else if (request.Model == SupportedModels.HEIDI)
+                else if (request.Model == SupportedModels.CS_825)
                 {
                     if (request.Mode == ModeOfOperation.IDS)
                     {
@@ -257,16 +256,16 @@ namespace Calrelio.Companion.Controllers
                 // A fresh object is made for each line. The Read_ methods set only the fields that
                 // parse, so anything not set keeps the Transaction default.
                 tran = new Transaction();
-                if (request.Model == SupportedModels.MODEL_205)
+                if (request.Model == SupportedModels.CS_205)
                 {
                     #region model 205
                     Read_205_Transaction(ref tran, fields);
                     #endregion
                 }
-                else if (request.Model == SupportedModels.MODEL_210)
+                else if (request.Model == SupportedModels.CS_210)
                 {
                     #region model 210
-                    if (request.Mode == ModeOfOperation.ID7 || request.Mode == ModeOfOperation.AUTO || request.Mode == ModeOfOperation.MANUAL || request.Mode == ModeOfOperation.EID)
+                    if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PWC || request.Mode == ModeOfOperation.PKG)
                     {
                         Read_210_STD_Transaction(ref tran, fields, request.Configuration);
                     }
@@ -284,24 +283,24 @@ namespace Calrelio.Companion.Controllers
                     }
                     #endregion
                 }
-                else if (request.Model == SupportedModels.MODEL_225)
+                else if (request.Model == SupportedModels.CS_225)
                 {
                     #region model 225
-                    if (request.Mode == ModeOfOperation.ID7 || request.Mode == ModeOfOperation.AUTO || request.Mode == ModeOfOperation.EID || request.Mode == ModeOfOperation.MANUAL)
+                    if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PKG || request.Mode == ModeOfOperation.PWC)
                     {
                         Read_225_STD_Transaction(ref tran, fields, request.Configuration);
                     }
-                    else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.TFMS)
+                    else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.DFC)
                     {
                         Read_225_IDS_Transaction(ref tran, fields, request.Configuration);
                     }
-                    else if (request.Mode == ModeOfOperation.HATCH)
+                    else if (request.Mode == ModeOfOperation.BAT)
                     {
                         Read_225_BAT_Transaction(ref tran, fields, request.Configuration);
                     }
                     #endregion
                 }
-                else if (request.Model == SupportedModels.HEIDI)
+                else if (request.Model == SupportedModels.CS_825)
                 {
                     #region model HEIDI
                     if (request.Mode == ModeOfOperation.IDS)
@@ -1030,7 +1029,7 @@ namespace Calrelio.Companion.Controllers
             }
 
             if (fields.Count() > 21
-                && config.NumberOfScales > 1
+                && config.NumberOfScales > 2
                 && config.IsTotalized)
             {
                 if (double.TryParse(fields[21], floatStyle, usNumberFormat, out d))
@@ -1184,12 +1183,12 @@ namespace Calrelio.Companion.Controllers
                 tran.NetWeight = d;
             }
 
-            if (double.TryParse(fields[10], floatStyle, usNumberFormat, out d))
+            if (double.TryParse(fields[12], floatStyle, usNumberFormat, out d))
             {
                 tran.GrossAccum = d;
             }
 
-            if (double.TryParse(fields[11], floatStyle, usNumberFormat, out d))
+            if (double.TryParse(fields[13], floatStyle, usNumberFormat, out d))
             {
                 tran.NetAccum = d;
             }
