@@ -7,7 +7,6 @@ using Calrelio.Wpf.ViewModels;
 using Calrelio.Wpf.Relays;
 using Calrelio.Companion.Controllers;
 using Calrelio.Companion.Data.Model;
-using Calrelio.Companion.Gui.Providers;
 using Calrelio.Companion.Gui.Views.DataModels;
 using System.Collections.ObjectModel;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.ComponentModel;
-using Calrelio.Wpf.Mvvm;
 using Calrelio.Wpf.ViewModels;
 using Calrelio.Companion.Controllers;
 

@@ -467,7 +467,7 @@ namespace Calrelio.Companion.Gui.Views.Models
 		{
 			// The list is rebuilt only when at least one file is returned; an empty result keeps
 			// the current entries.
-			List<string> listOfFiles = new List<string>(ReportsController.GetReports());
+			List<string> listOfFiles = ReportsController.GetReports()?.ToList();
 			if (listOfFiles != null && listOfFiles.Count() > 0)
 			{
 				if (Reports.Count > 0)

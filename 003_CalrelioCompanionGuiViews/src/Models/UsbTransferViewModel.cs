@@ -1,5 +1,4 @@
 using Calrelio.Companion.Controllers;
-using Calrelio.Companion.Common;
 using Calrelio.Companion.Data;
 using Calrelio.Companion.Data.Model;
 using Calrelio.Wpf.ViewModels;
@@ -706,34 +705,34 @@ namespace Calrelio.Companion.Gui.Views.Models
             switch (SelectedMode)
             {
                 case STD:
-                    _selectedMOO = ModeOfOperation.Standard;
+                    _selectedMOO = ModeOfOperation.STD;
                     break;
                 case CHW:
-                    _selectedMOO = ModeOfOperation.Checkweigher;
+                    _selectedMOO = ModeOfOperation.CHW;
                     break;
                 case PWC:
-                    _selectedMOO = ModeOfOperation.PresetComparator;
+                    _selectedMOO = ModeOfOperation.PWC;
                     break;
                 case DFC:
-                    _selectedMOO = ModeOfOperation.DigitalFillControl;
+                    _selectedMOO = ModeOfOperation.DFC;
                     break;
                 case IDS:
-                    _selectedMOO = ModeOfOperation.Identifier;
+                    _selectedMOO = ModeOfOperation.IDS;
                     break;
                 case AXL:
-                    _selectedMOO = ModeOfOperation.Axle;
+                    _selectedMOO = ModeOfOperation.AXL;
                     break;
                 case BAT:
-                    _selectedMOO = ModeOfOperation.Batcher;
+                    _selectedMOO = ModeOfOperation.BAT;
                     break;
                 case LSW:
-                    _selectedMOO = ModeOfOperation.Livestock;
+                    _selectedMOO = ModeOfOperation.LSW;
                     break;
                 case PLT:
-                    _selectedMOO = ModeOfOperation.PalletLoader;
+                    _selectedMOO = ModeOfOperation.PKG;
                     break;
                 default:
-                    _selectedMOO = ModeOfOperation.Standard;
+                    _selectedMOO = ModeOfOperation.STD;
                     break;
             }
         }
