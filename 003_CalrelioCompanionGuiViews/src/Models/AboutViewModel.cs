@@ -60,7 +60,7 @@ namespace Calrelio.Companion.Gui.Views.Models
             // Non-Uri parameters are ignored.
             if (obj is Uri)
             {
-                Process.Start((obj as Uri).AbsoluteUri);
+                Process.Start(new ProcessStartInfo((obj as Uri).AbsoluteUri) { UseShellExecute = true });
             }
         }
 
