@@ -57,7 +57,7 @@ namespace Calrelio.Companion.Tests
             config.ColTxRT = true;
             config.ServerName = "scales";
             ApplicationController.SaveApplicationConfiguration();
-            typeof(ApplicationController).GetField("_configuration", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            TestDrive.DropCachedConfiguration();
             ApplicationConfiguration loaded = ApplicationController.GetConfiguration();
 
             Assert.NotSame(config, loaded);

@@ -63,6 +63,14 @@ namespace Calrelio.Companion.Tests
         public static void ResetConfiguration()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", new TestDrive().Path);
+            DropCachedConfiguration();
+        }
+
+        /// <summary>
+        /// Makes the next GetConfiguration load from the settings folder again.
+        /// </summary>
+        public static void DropCachedConfiguration()
+        {
             typeof(ApplicationController).GetField("_configuration", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
     }

@@ -49,6 +49,21 @@ namespace System.Data.Entity.SqlServerCompact
 
 		protected override void DbCreateDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
 		{
+			WithOpenConnection(connection, () =>
+			{
+				using (DbCommand command = connection.CreateCommand())
+				{
+					command.CommandText = DbCreateDatabaseScript(null, storeItemCollection);
+					return command.ExecuteNonQuery();
+				}
+			});
+		}
+
+		/// <summary>
+		/// Runs the work on the connection, opening it for the work when it is closed.
+		/// </summary>
+		internal static T WithOpenConnection<T>(DbConnection connection, Func<T> work)
+		{
 			bool wasClosed = connection.State == ConnectionState.Closed;
 			if (wasClosed)
 			{
@@ -56,11 +71,7 @@ namespace System.Data.Entity.SqlServerCompact
 			}
 			try
 			{
-				using (DbCommand command = connection.CreateCommand())
-				{
-					command.CommandText = DbCreateDatabaseScript(null, storeItemCollection);
-					command.ExecuteNonQuery();
-				}
+				return work();
 			}
 			finally
 			{
@@ -142,12 +153,7 @@ namespace System.Data.Entity.SqlServerCompact
 	{
 		public override bool AnyModelTableExistsInDatabase(ObjectContext context, DbConnection connection, IEnumerable<EntitySet> modelTables, string edmMetadataContextTableName)
 		{
-			bool wasClosed = connection.State == ConnectionState.Closed;
-			if (wasClosed)
-			{
-				connection.Open();
-			}
-			try
+			return SqlCeProviderServices.WithOpenConnection(connection, () =>
 			{
 				using (DbCommand command = connection.CreateCommand())
 				{
@@ -162,14 +168,7 @@ namespace System.Data.Entity.SqlServerCompact
 					}
 					return modelTables.Any(x => tables.Contains(GetTableName(x), StringComparer.OrdinalIgnoreCase));
 				}
-			}
-			finally
-			{
-				if (wasClosed)
-				{
-					connection.Close();
-				}
-			}
+			});
 		}
 	}
 }
