@@ -223,14 +223,16 @@ namespace Calrelio.Companion.Controllers
 						bw.Write(theId);
 
                         // Each weight is scaled back to an integer and truncated, so 1.239 at
-                        // precision 2 is written as 123; a missing value is written as 0.
-                        bw.Write(id.FastCutoffWeight.HasValue ? (int)(id.FastCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+                        // precision 2 is written as 123; the product is first rounded to six
+                        // decimals, so 1.15 (114.99999... when scaled) is still written as 115. A
+                        // missing value is written as 0.
+                        bw.Write(id.FastCutoffWeight.HasValue ? (int)Math.Round(id.FastCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
 
-						bw.Write(id.SlowCutoffWeight.HasValue ? (int)(id.SlowCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+						bw.Write(id.SlowCutoffWeight.HasValue ? (int)Math.Round(id.SlowCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
 
-						bw.Write(id.TrimWeight.HasValue ? (int)(id.TrimWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+						bw.Write(id.TrimWeight.HasValue ? (int)Math.Round(id.TrimWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
 
-						bw.Write(id.AccumWeight.HasValue ? (int)(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+						bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
 
 						bw.Write(id.CycleCount.HasValue ? id.CycleCount.Value : 0);
 						// Five zero bytes pad the record to the 32 bytes the reader expects: 7 + 5
@@ -252,8 +254,8 @@ namespace Calrelio.Companion.Controllers
 						bw.Write(idPadded);
 						// Any flag other than "2", including null, is written as 1.
 						bw.Write(id.TareFlag == "2" ? (byte)2 : (byte)1);
-						bw.Write(id.AccumWeight.HasValue ? (int)(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-						bw.Write(id.TareWeight.HasValue ? (int)(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+						bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+						bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
 						bw.Write(id.AccumLoads.HasValue ? id.AccumLoads.Value : 0);
 						// Four zero bytes bring the record to the 24 bytes the reader expects: 7 +
 						// 1 + 3 ints of 4 + 4.
@@ -275,9 +277,9 @@ namespace Calrelio.Companion.Controllers
 						Encoding.ASCII.GetBytes(id.ReferenceId, 0, id.ReferenceId.Length >= 13 ? 13 : id.ReferenceId.Length, theId, 0);
 						bw.Write(theId);
 
-						bw.Write(id.AccumWeight.HasValue ? (int)(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+						bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
 
-						bw.Write(id.TareWeight.HasValue ? (int)(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+						bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
 						bw.Write(id.TareFlag == "2" ? (byte)2 : (byte)1);
 
 						bw.Write(id.AccumLoads.HasValue ? id.AccumLoads.Value : 0);
