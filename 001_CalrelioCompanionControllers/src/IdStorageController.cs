@@ -88,67 +88,72 @@ namespace Calrelio.Companion.Controllers
 
 			char[] charactersToTrim = { '\0', ' ', '\t' };
 
-			// Reads one fixed-size record at a time; a short trailing read is skipped, so a
-			// truncated last record is dropped.
-			while ((bytesRead = br.Read(buffer, 0, buffer.Length)) != 0)
+			try
 			{
-				if(bytesRead >= recordByteLength)
+				// Reads one fixed-size record at a time; a short trailing read is skipped, so a
+				// truncated last record is dropped.
+				while ((bytesRead = br.Read(buffer, 0, buffer.Length)) != 0)
 				{
-					id = new Identifier();
-
-					if (request.Model == SupportedModels.CS_210)
+					if(bytesRead >= recordByteLength)
 					{
-						if (request.Mode == ModeOfOperation.IDS)
+						id = new Identifier();
+
+						if (request.Model == SupportedModels.CS_210)
 						{
-							// IDs are 7 ASCII bytes padded with nulls or spaces; trimming removes
-							// the padding.
-							id.Id = Encoding.ASCII.GetString(buffer, 0, 7).Trim(charactersToTrim);
+							if (request.Mode == ModeOfOperation.IDS)
+							{
+								// IDs are 7 ASCII bytes padded with nulls or spaces; trimming removes
+								// the padding.
+								id.Id = Encoding.ASCII.GetString(buffer, 0, 7).Trim(charactersToTrim);
 							
-							// Only flag bytes 1 and 2 set TareFlag; any other value leaves it
-							// unset.
-							if (buffer[7] == 1) { id.TareFlag = "1"; }
-							else if (buffer[7] == 2) { id.TareFlag = "2"; }
+								// Only flag bytes 1 and 2 set TareFlag; any other value leaves it
+								// unset.
+								if (buffer[7] == 1) { id.TareFlag = "1"; }
+								else if (buffer[7] == 2) { id.TareFlag = "2"; }
 
-							// Weights are stored as scaled integers: with a precision of 2, a
-							// stored 12345 reads as 123.45.
-							id.AccumWeight = BitConverter.ToInt32(buffer, 8) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.TareWeight = BitConverter.ToInt32(buffer, 12) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.AccumLoads = BitConverter.ToInt32(buffer, 16);
-							id.IndicatorId = (int)buffer[20];
+								// Weights are stored as scaled integers: with a precision of 2, a
+								// stored 12345 reads as 123.45.
+								id.AccumWeight = BitConverter.ToInt32(buffer, 8) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
+								id.TareWeight = BitConverter.ToInt32(buffer, 12) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
+								id.AccumLoads = BitConverter.ToInt32(buffer, 16);
+								id.IndicatorId = (int)buffer[20];
+							}
+							if (request.Mode == ModeOfOperation.DFC)
+							{
+								id.Id = Encoding.ASCII.GetString(buffer, 0, 7).Trim(charactersToTrim);
+								// Trim records pack fields with no flag byte, so the ints start at
+								// offset 7, not 8.
+								id.FastCutoffWeight = BitConverter.ToInt32(buffer, 7) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
+								id.SlowCutoffWeight = BitConverter.ToInt32(buffer, 11) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
+								id.TrimWeight = BitConverter.ToInt32(buffer, 15) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
+								id.AccumWeight = BitConverter.ToInt32(buffer, 19) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
+								id.CycleCount = BitConverter.ToInt32(buffer, 23);
+								id.IndicatorId = (int)buffer[27];
+							}
 						}
-						if (request.Mode == ModeOfOperation.DFC)
+						else if (request.Model == SupportedModels.CS_225)
 						{
-							id.Id = Encoding.ASCII.GetString(buffer, 0, 7).Trim(charactersToTrim);
-							// Trim records pack fields with no flag byte, so the ints start at
-							// offset 7, not 8.
-							id.FastCutoffWeight = BitConverter.ToInt32(buffer, 7) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.SlowCutoffWeight = BitConverter.ToInt32(buffer, 11) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.TrimWeight = BitConverter.ToInt32(buffer, 15) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.AccumWeight = BitConverter.ToInt32(buffer, 19) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.CycleCount = BitConverter.ToInt32(buffer, 23);
-							id.IndicatorId = (int)buffer[27];
+							if (request.Mode == ModeOfOperation.IDS)
+							{
+								// Model3 records hold two 13-byte ASCII fields, then weights at 26 and
+								// 30, a flag byte at 34 and loads at 35.
+								id.Id = Encoding.ASCII.GetString(buffer, 0, 13).Trim(charactersToTrim);
+								id.ReferenceId = Encoding.ASCII.GetString(buffer, 13, 13).Trim(charactersToTrim);
+								id.AccumWeight = BitConverter.ToInt32(buffer, 26) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
+								id.TareWeight = BitConverter.ToInt32(buffer, 30) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
+								id.TareFlag = buffer[34].ToString();
+								id.AccumLoads = (int)BitConverter.ToInt32(buffer, 35);
+							}
 						}
-					}
-					else if (request.Model == SupportedModels.CS_225)
-					{
-						if (request.Mode == ModeOfOperation.IDS)
-						{
-							// Model3 records hold two 13-byte ASCII fields, then weights at 26 and
-							// 30, a flag byte at 34 and loads at 35.
-							id.Id = Encoding.ASCII.GetString(buffer, 0, 13).Trim(charactersToTrim);
-							id.ReferenceId = Encoding.ASCII.GetString(buffer, 13, 13).Trim(charactersToTrim);
-							id.AccumWeight = BitConverter.ToInt32(buffer, 26) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.TareWeight = BitConverter.ToInt32(buffer, 30) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
-							id.TareFlag = buffer[34].ToString();
-							id.AccumLoads = (int)BitConverter.ToInt32(buffer, 35);
-						}
-					}
 
-					ids.Add(id);
+						ids.Add(id);
+					}
 				}
 			}
-
-			br.Close();
+			finally
+			{
+				br.Close();
+			}
 
 			return ids;
 		}
@@ -209,100 +214,105 @@ namespace Calrelio.Companion.Controllers
 			// after this call.
 			BinaryWriter bw = new BinaryWriter(new FileStream(request.Filepath, FileMode.Create, FileAccess.Write, FileShare.None));
 
-			foreach (Identifier id in request.ExportIds)
+			try
 			{
-
-				if (request.Model == SupportedModels.CS_210)
+				foreach (Identifier id in request.ExportIds)
 				{
-					if (request.Mode == ModeOfOperation.DFC)
+
+					if (request.Model == SupportedModels.CS_210)
 					{
-						// Longer IDs are cut to 7 bytes; shorter ones stay null-padded because the
-						// array starts zeroed.
-						byte[] theId = new byte[7]; 
-						Encoding.ASCII.GetBytes(id.Id, 0, id.Id.Length >= 7 ? 7 : id.Id.Length, theId, 0);
-						bw.Write(theId);
-
-                        // Each weight is scaled back to an integer and truncated, so 1.239 at
-                        // precision 2 is written as 123; the product is first rounded to six
-                        // decimals, so 1.15 (114.99999... when scaled) is still written as 115. A
-                        // missing value is written as 0.
-                        bw.Write(id.FastCutoffWeight.HasValue ? (int)Math.Round(id.FastCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-
-						bw.Write(id.SlowCutoffWeight.HasValue ? (int)Math.Round(id.SlowCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-
-						bw.Write(id.TrimWeight.HasValue ? (int)Math.Round(id.TrimWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-
-						bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-
-						bw.Write(id.CycleCount.HasValue ? id.CycleCount.Value : 0);
-						// Five zero bytes pad the record to the 32 bytes the reader expects: 7 + 5
-						// ints of 4 + 5.
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-					}
-					else if (request.Mode == ModeOfOperation.IDS)                    
-					{
-						var idPadded = new byte[7];
-						for (int i = 0; i < id.Id.Length && i < 7; i++)
+						if (request.Mode == ModeOfOperation.DFC)
 						{
-							idPadded[i] = (byte)id.Id[i];
+							// Longer IDs are cut to 7 bytes; shorter ones stay null-padded because the
+							// array starts zeroed.
+							byte[] theId = new byte[7]; 
+							Encoding.ASCII.GetBytes(id.Id, 0, id.Id.Length >= 7 ? 7 : id.Id.Length, theId, 0);
+							bw.Write(theId);
+
+	                        // Each weight is scaled back to an integer and truncated, so 1.239 at
+	                        // precision 2 is written as 123; the product is first rounded to six
+	                        // decimals, so 1.15 (114.99999... when scaled) is still written as 115. A
+	                        // missing value is written as 0.
+	                        bw.Write(id.FastCutoffWeight.HasValue ? (int)Math.Round(id.FastCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+
+							bw.Write(id.SlowCutoffWeight.HasValue ? (int)Math.Round(id.SlowCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+
+							bw.Write(id.TrimWeight.HasValue ? (int)Math.Round(id.TrimWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+
+							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+
+							bw.Write(id.CycleCount.HasValue ? id.CycleCount.Value : 0);
+							// Five zero bytes pad the record to the 32 bytes the reader expects: 7 + 5
+							// ints of 4 + 5.
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
 						}
-
-						bw.Write(idPadded);
-						// Any flag other than "2", including null, is written as 1.
-						bw.Write(id.TareFlag == "2" ? (byte)2 : (byte)1);
-						bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-						bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-						bw.Write(id.AccumLoads.HasValue ? id.AccumLoads.Value : 0);
-						// Four zero bytes bring the record to the 24 bytes the reader expects: 7 +
-						// 1 + 3 ints of 4 + 4.
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-                        bw.Write((byte)0);
-					}
-				}
-				else if (request.Model == SupportedModels.CS_225)
-				{
-					if(request.Mode == ModeOfOperation.IDS)
-					{
-						byte[] theId = new byte[13];
-						Encoding.ASCII.GetBytes(id.Id, 0, id.Id.Length >= 13 ? 13 : id.Id.Length, theId, 0);
-						bw.Write(theId);
-
-						theId = new byte[13];
-						Encoding.ASCII.GetBytes(id.ReferenceId, 0, id.ReferenceId.Length >= 13 ? 13 : id.ReferenceId.Length, theId, 0);
-						bw.Write(theId);
-
-						bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-
-						bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-						bw.Write(id.TareFlag == "2" ? (byte)2 : (byte)1);
-
-						bw.Write(id.AccumLoads.HasValue ? id.AccumLoads.Value : 0);
-
-						// bw.Write(0) writes an int, so this loop adds 20 zero bytes; with the 6
-						// bytes below the record reaches 65 bytes: 26 + 4 + 4 + 1 + 4 + 20 + 6.
-						for(int i = 0; i < 5; i++)
+						else if (request.Mode == ModeOfOperation.IDS)                    
 						{
-							bw.Write(0);
+							var idPadded = new byte[7];
+							for (int i = 0; i < id.Id.Length && i < 7; i++)
+							{
+								idPadded[i] = (byte)id.Id[i];
+							}
+
+							bw.Write(idPadded);
+							// Any flag other than "2", including null, is written as 1.
+							bw.Write(id.TareFlag == "2" ? (byte)2 : (byte)1);
+							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.AccumLoads.HasValue ? id.AccumLoads.Value : 0);
+							// Four zero bytes bring the record to the 24 bytes the reader expects: 7 +
+							// 1 + 3 ints of 4 + 4.
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+	                        bw.Write((byte)0);
 						}
+					}
+					else if (request.Model == SupportedModels.CS_225)
+					{
+						if(request.Mode == ModeOfOperation.IDS)
+						{
+							byte[] theId = new byte[13];
+							Encoding.ASCII.GetBytes(id.Id, 0, id.Id.Length >= 13 ? 13 : id.Id.Length, theId, 0);
+							bw.Write(theId);
+
+							theId = new byte[13];
+							Encoding.ASCII.GetBytes(id.ReferenceId, 0, id.ReferenceId.Length >= 13 ? 13 : id.ReferenceId.Length, theId, 0);
+							bw.Write(theId);
+
+							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+
+							bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.TareFlag == "2" ? (byte)2 : (byte)1);
+
+							bw.Write(id.AccumLoads.HasValue ? id.AccumLoads.Value : 0);
+
+							// bw.Write(0) writes an int, so this loop adds 20 zero bytes; with the 6
+							// bytes below the record reaches 65 bytes: 26 + 4 + 4 + 1 + 4 + 20 + 6.
+							for(int i = 0; i < 5; i++)
+							{
+								bw.Write(0);
+							}
 						
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-						bw.Write((byte)0);
-						bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
+							bw.Write((byte)0);
 						
+						}
 					}
 				}
 			}
-
-			bw.Close();
+			finally
+			{
+				bw.Close();
+			}
 		}
 		
 		#endregion

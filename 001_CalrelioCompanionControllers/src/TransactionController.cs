@@ -123,200 +123,204 @@ namespace Calrelio.Companion.Controllers
             // kept only if it has too few fields.
             var isHeader = true;
             string line = null;
-            while ((line = read_sr.ReadLine()) != null)
+            try
             {
-                // A plain comma split has no support for quoting. A field that contains a comma
-                // shifts every later column and may push the line over the minimum count with the
-                // wrong values.
-                var fields = line.Split(',');
-                // The minimum field counts below must cover the highest index that the matching
-                // Read_ method reads without a bounds check. A lower minimum would lead to
-                // IndexOutOfRangeException instead of the line being skipped.
-                tran = null;
-
-                #region data validation
-
-                if (request.Model == SupportedModels.CS_205)
+                while ((line = read_sr.ReadLine()) != null)
                 {
-                    isHeader = false;
-                    // Read_205_Transaction reads fields[0] to fields[9].
-                    if (fields.Count() < 10)
+                    // A plain comma split has no support for quoting. A field that contains a comma
+                    // shifts every later column and may push the line over the minimum count with the
+                    // wrong values.
+                    var fields = line.Split(',');
+                    // The minimum field counts below must cover the highest index that the matching
+                    // Read_ method reads without a bounds check. A lower minimum would lead to
+                    // IndexOutOfRangeException instead of the line being skipped.
+                    tran = null;
+
+                    #region data validation
+
+                    if (request.Model == SupportedModels.CS_205)
                     {
-                        continue;
-                    }
-                }
-                else if (request.Model == SupportedModels.CS_210)
-                {
-                    isHeader = false;
-                    if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PWC || request.Mode == ModeOfOperation.PKG)
-                    {
-                        // The STD reader reads up to fields[12].
-                        if (fields.Count() < 13)
-                        {
-                            continue;
-                        }
-                    }
-                    else if (request.Mode == ModeOfOperation.IDS)
-                    {
-                        // The IDS reader reads up to fields[8].
-                        if (fields.Count() < 9)
-                        {
-                            continue;
-                        }
-                    }
-                    else if (request.Mode == ModeOfOperation.AXL)
-                    {
-                        // The AXL reader reads up to fields[14] for nine axle weights.
-                        if (fields.Count() < 15)
-                        {
-                            continue;
-                        }
-                    }
-                    else if (request.Mode == ModeOfOperation.LSW)
-                    {
-                        // The LSW reader reads up to fields[9].
+                        isHeader = false;
+                        // Read_205_Transaction reads fields[0] to fields[9].
                         if (fields.Count() < 10)
                         {
                             continue;
                         }
                     }
+                    else if (request.Model == SupportedModels.CS_210)
+                    {
+                        isHeader = false;
+                        if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PWC || request.Mode == ModeOfOperation.PKG)
+                        {
+                            // The STD reader reads up to fields[12].
+                            if (fields.Count() < 13)
+                            {
+                                continue;
+                            }
+                        }
+                        else if (request.Mode == ModeOfOperation.IDS)
+                        {
+                            // The IDS reader reads up to fields[8].
+                            if (fields.Count() < 9)
+                            {
+                                continue;
+                            }
+                        }
+                        else if (request.Mode == ModeOfOperation.AXL)
+                        {
+                            // The AXL reader reads up to fields[14] for nine axle weights.
+                            if (fields.Count() < 15)
+                            {
+                                continue;
+                            }
+                        }
+                        else if (request.Mode == ModeOfOperation.LSW)
+                        {
+                            // The LSW reader reads up to fields[9].
+                            if (fields.Count() < 10)
+                            {
+                                continue;
+                            }
+                        }
+                        else
+                        {
+                            // Any other mode for this model skips every line, so the result is an
+                            // empty list and not null.
+                            continue;
+                        }
+                    }
+
+                    else if (request.Model == SupportedModels.CS_225)
+                    {
+                        isHeader = false;
+                        if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PKG || request.Mode == ModeOfOperation.PWC)
+                        {
+                            // The STD reader needs fields[0] to fields[12]. Scale weights after that
+                            // are read only when present.
+                            if (fields.Count() < 13)
+                            {
+                                continue;
+                            }
+                        }
+                        else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.DFC)
+                        {
+                            // The IDS reader needs fields[0] to fields[18]. TFMS files use the same
+                            // layout as IDS.
+                            if (fields.Count() < 19)
+                            {
+                                continue;
+                            }
+                        }
+                        else if (request.Mode == ModeOfOperation.BAT)
+                        {
+                            // The HATCH reader reads up to fields[6].
+                            if (fields.Count() < 7)
+                            {
+                                continue;
+                            }
+                        }
+                        else
+                        {
+                            continue;
+                        }
+                    }
+                    else if (request.Model == SupportedModels.CS_825)
+                    {
+                        if (request.Mode == ModeOfOperation.IDS)
+                        {
+                            // The HEIDI reader reads up to fields[15].
+                            if (fields.Count() < 16)
+                            {
+                                continue;
+                            }
+                        }
+                        else
+                        {
+                            continue;
+                        }
+                    }
                     else
                     {
-                        // Any other mode for this model skips every line, so the result is an
-                        // empty list and not null.
+                        // An unsupported model skips every line and returns an empty list.
                         continue;
                     }
-                }
 
-                else if (request.Model == SupportedModels.CS_225)
-                {
-                    isHeader = false;
-                    if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PKG || request.Mode == ModeOfOperation.PWC)
+                    #endregion
+
+                    // This is reached only after the line has passed the field-count check, so blank
+                    // or short lines before the header do not use up the header skip.
+                    if (isHeader)
                     {
-                        // The STD reader needs fields[0] to fields[12]. Scale weights after that
-                        // are read only when present.
-                        if (fields.Count() < 13)
-                        {
-                            continue;
-                        }
-                    }
-                    else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.DFC)
-                    {
-                        // The IDS reader needs fields[0] to fields[18]. TFMS files use the same
-                        // layout as IDS.
-                        if (fields.Count() < 19)
-                        {
-                            continue;
-                        }
-                    }
-                    else if (request.Mode == ModeOfOperation.BAT)
-                    {
-                        // The HATCH reader reads up to fields[6].
-                        if (fields.Count() < 7)
-                        {
-                            continue;
-                        }
-                    }
-                    else
-                    {
+                        isHeader = false;
                         continue;
                     }
-                }
-                else if (request.Model == SupportedModels.CS_825)
-                {
-                    if (request.Mode == ModeOfOperation.IDS)
+
+                    // A fresh object is made for each line. The Read_ methods set only the fields that
+                    // parse, so anything not set keeps the Transaction default.
+                    tran = new Transaction();
+                    if (request.Model == SupportedModels.CS_205)
                     {
-                        // The HEIDI reader reads up to fields[15].
-                        if (fields.Count() < 16)
+                        #region model 205
+                        Read_205_Transaction(ref tran, fields);
+                        #endregion
+                    }
+                    else if (request.Model == SupportedModels.CS_210)
+                    {
+                        #region model 210
+                        if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PWC || request.Mode == ModeOfOperation.PKG)
                         {
-                            continue;
+                            Read_210_STD_Transaction(ref tran, fields, request.Configuration);
                         }
+                        else if (request.Mode == ModeOfOperation.IDS)
+                        {
+                            Read_210_IDS_Transaction(ref tran, fields, request.Configuration);
+                        }
+                        else if (request.Mode == ModeOfOperation.AXL)
+                        {
+                            Read_210_AXL_Transaction(ref tran, fields, request.Configuration);
+                        }
+                        else if (request.Mode == ModeOfOperation.LSW)
+                        {
+                            Read_210_LSW_Transaction(ref tran, fields, request.Configuration);
+                        }
+                        #endregion
                     }
-                    else
+                    else if (request.Model == SupportedModels.CS_225)
                     {
-                        continue;
+                        #region model 225
+                        if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PKG || request.Mode == ModeOfOperation.PWC)
+                        {
+                            Read_225_STD_Transaction(ref tran, fields, request.Configuration);
+                        }
+                        else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.DFC)
+                        {
+                            Read_225_IDS_Transaction(ref tran, fields, request.Configuration);
+                        }
+                        else if (request.Mode == ModeOfOperation.BAT)
+                        {
+                            Read_225_BAT_Transaction(ref tran, fields, request.Configuration);
+                        }
+                        #endregion
                     }
-                }
-                else
-                {
-                    // An unsupported model skips every line and returns an empty list.
-                    continue;
-                }
+                    else if (request.Model == SupportedModels.CS_825)
+                    {
+                        #region model HEIDI
+                        if (request.Mode == ModeOfOperation.IDS)
+                        {
+                            Read_825_IDS_Transaction(ref tran, fields, request.Configuration);
+                        }
+                        #endregion
 
-                #endregion
-
-                // This is reached only after the line has passed the field-count check, so blank
-                // or short lines before the header do not use up the header skip.
-                if (isHeader)
-                {
-                    isHeader = false;
-                    continue;
+                    }
+                    // Lines are added even if every field failed to parse, as long as the field count
+                    // was met.
+                    result.Add(tran);
                 }
-
-                // A fresh object is made for each line. The Read_ methods set only the fields that
-                // parse, so anything not set keeps the Transaction default.
-                tran = new Transaction();
-                if (request.Model == SupportedModels.CS_205)
-                {
-                    #region model 205
-                    Read_205_Transaction(ref tran, fields);
-                    #endregion
-                }
-                else if (request.Model == SupportedModels.CS_210)
-                {
-                    #region model 210
-                    if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PWC || request.Mode == ModeOfOperation.PKG)
-                    {
-                        Read_210_STD_Transaction(ref tran, fields, request.Configuration);
-                    }
-                    else if (request.Mode == ModeOfOperation.IDS)
-                    {
-                        Read_210_IDS_Transaction(ref tran, fields, request.Configuration);
-                    }
-                    else if (request.Mode == ModeOfOperation.AXL)
-                    {
-                        Read_210_AXL_Transaction(ref tran, fields, request.Configuration);
-                    }
-                    else if (request.Mode == ModeOfOperation.LSW)
-                    {
-                        Read_210_LSW_Transaction(ref tran, fields, request.Configuration);
-                    }
-                    #endregion
-                }
-                else if (request.Model == SupportedModels.CS_225)
-                {
-                    #region model 225
-                    if (request.Mode == ModeOfOperation.STD || request.Mode == ModeOfOperation.CHW || request.Mode == ModeOfOperation.PKG || request.Mode == ModeOfOperation.PWC)
-                    {
-                        Read_225_STD_Transaction(ref tran, fields, request.Configuration);
-                    }
-                    else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.DFC)
-                    {
-                        Read_225_IDS_Transaction(ref tran, fields, request.Configuration);
-                    }
-                    else if (request.Mode == ModeOfOperation.BAT)
-                    {
-                        Read_225_BAT_Transaction(ref tran, fields, request.Configuration);
-                    }
-                    #endregion
-                }
-                else if (request.Model == SupportedModels.CS_825)
-                {
-                    #region model HEIDI
-                    if (request.Mode == ModeOfOperation.IDS)
-                    {
-                        Read_825_IDS_Transaction(ref tran, fields, request.Configuration);
-                    }
-                    #endregion
-
-                }
-                // Lines are added even if every field failed to parse, as long as the field count
-                // was met.
-                result.Add(tran);
             }
-            // The reader is closed only on the normal path. If a parse method throws, the stream
-            // stays open until it is collected.
-            read_sr.Close();
+            finally
+            {
+                read_sr.Close();
+            }
             return result;
         }
 
