@@ -70,10 +70,14 @@ namespace Calrelio.Companion.Gui.Views.Models
             // Settings are saved before the companion shuts down, while its state is still
             // available.
             ApplicationController.SaveApplicationConfiguration ();
-            _companionVM.CloseApplication();
-            // Unsubscribing works because delegates to the same method on the same target compare
-            // equal.
-            _companionVM.WantsClose -= new EventHandler(_companionVM_WantsClose);
+            // The companion is null when its construction failed.
+            if (_companionVM != null)
+            {
+                _companionVM.CloseApplication();
+                // Unsubscribing works because delegates to the same method on the same target
+                // compare equal.
+                _companionVM.WantsClose -= new EventHandler(_companionVM_WantsClose);
+            }
             base.ViewClosing(e);
         }
     }
