@@ -137,6 +137,8 @@ namespace Calrelio.Companion.Gui.Views.Models
 			// registration failed, and the unload path then passes that zero handle to
 			// UnregisterDeviceNotification.
 			_notificationHandle = RegisterDeviceNotification(source.Handle, buffer, DEVICE_NOTIFY_ALL_INTERFACE_CLASSES);
+			// Registration copies the filter, so its buffer is freed at once.
+			System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
 			if (_notificationHandle == IntPtr.Zero)
 				System.Windows.MessageBox.Show("Register Device Notification Failed.");
 		}
