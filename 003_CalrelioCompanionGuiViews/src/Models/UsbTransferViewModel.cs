@@ -122,8 +122,8 @@ namespace Calrelio.Companion.Gui.Views.Models
         #region Properties
 
         /// <summary>
-        /// Must be set before an export starts. ExportData also inserts ids read from the drive
-        /// into this same list.
+        /// Must be set before an export starts. ExportData merges ids read from the drive into a
+        /// copy of this list for each model, and leaves this one unchanged.
         /// </summary>
         public List<Identifier> IdsToExport
         {
@@ -463,6 +463,9 @@ namespace Calrelio.Companion.Gui.Views.Models
                     {
                         fileReq.Configuration = config;
                         fileReq.Mode = _selectedMOO;
+                        // Each model's file gets its own copy of the list, so ids merged from one
+                        // model's file stay out of the others' and out of later exports.
+                        List<Identifier> exportIds = new List<Identifier>(IdsToExport);
 
                         // When replacing, the drive's id file is deleted and rewritten with only
                         // the ids in the list. Otherwise drive ids are merged in first.
@@ -479,10 +482,10 @@ namespace Calrelio.Companion.Gui.Views.Models
                                 {
                                     // Ids are matched by Id alone. A drive entry whose Id is
                                     // already in the list is dropped, so the list's values win.
-                                    IEnumerable<Identifier> findId = IdsToExport.Where(x => x.Id == driveId.Id);
+                                    IEnumerable<Identifier> findId = exportIds.Where(x => x.Id == driveId.Id);
                                     if (findId == null || findId.Count() == 0)
                                     {
-                                        IdsToExport.Insert(0, driveId);
+                                        exportIds.Insert(0, driveId);
                                     }
                                 }
                             }
@@ -492,8 +495,8 @@ namespace Calrelio.Companion.Gui.Views.Models
 
                         // Only the list size for the last model written is reported. If no model
                         // had a configuration, 0 is reported.
-                        count = IdsToExport.Count;
-                        fileReq.ExportIds = IdsToExport;
+                        count = exportIds.Count;
+                        fileReq.ExportIds = exportIds;
                         IdStorageController.WriteIdFile(fileReq);
 
                         _context.Send(IncrementProgress, null);
