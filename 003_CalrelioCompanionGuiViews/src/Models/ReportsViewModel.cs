@@ -128,6 +128,8 @@ namespace Calrelio.Companion.Gui.Views.Models
 		}
 		private void OnRunReport(object obj)
 		{
+			// Declared outside the try, so a run that fails can close its new document.
+			ReportDocument doc = null;
 			try
 			{
 				// These early exits happen before the wait cursor is set, so there is no cursor to
@@ -142,16 +144,14 @@ namespace Calrelio.Companion.Gui.Views.Models
 					return;
 				}
 
-				// The dates are compared even when custom dates are not in use, so an inverted
-				// custom range also blocks the preset filters.
-				if (SelectedDateFrom > SelectedDateTo)
+				// An inverted range stops the run only when the custom dates are in use; the preset
+				// filters do not read them.
+				if (UseCustomDatesFilter && SelectedDateFrom > SelectedDateTo)
 				{
 					return;
 				}
 
 				(ViewCore as System.Windows.Controls.UserControl).Cursor = System.Windows.Input.Cursors.Wait;
-
-				ReportDocument doc = null;
 
 				ReportDocument oldDoc = null;
 				ViewerCore core = CRViewer.ViewerCore;
@@ -267,6 +267,11 @@ namespace Calrelio.Companion.Gui.Views.Models
 				catch (Exception exc1)
 				{
 					System.Windows.MessageBox.Show(exc1.Message);
+					// Without its template there is no report to run, and the viewer keeps what it
+					// shows.
+					doc?.Close();
+					(ViewCore as System.Windows.Controls.UserControl).Cursor = System.Windows.Input.Cursors.Arrow;
+					return;
 				}
 
 				var configuration = ApplicationController.GetConfiguration();
@@ -457,6 +462,12 @@ namespace Calrelio.Companion.Gui.Views.Models
 				if (control != null)
 				{
 					control.Cursor = System.Windows.Input.Cursors.Arrow;
+				}
+
+				// A new document that did not reach the viewer is closed.
+				if (doc != null && CRViewer.ViewerCore.ReportSource != doc)
+				{
+					doc.Close();
 				}
 
 				MessageBox.Show(e.ToString());
