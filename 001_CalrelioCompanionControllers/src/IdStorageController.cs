@@ -281,7 +281,12 @@ namespace Calrelio.Companion.Controllers
 							bw.Write(theId);
 
 							theId = new byte[13];
-							Encoding.ASCII.GetBytes(id.ReferenceId, 0, id.ReferenceId.Length >= 13 ? 13 : id.ReferenceId.Length, theId, 0);
+							// An identifier with no reference, as the CS_210 layouts read them, gets a
+							// blank one.
+							if (id.ReferenceId != null)
+							{
+								Encoding.ASCII.GetBytes(id.ReferenceId, 0, id.ReferenceId.Length >= 13 ? 13 : id.ReferenceId.Length, theId, 0);
+							}
 							bw.Write(theId);
 
 							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
