@@ -115,9 +115,9 @@ namespace Calrelio.Companion.Controllers
             // It also means this call fails if the indicator or another reader still has the file
             // open.
             FileStream fileStr = new FileStream(request.Filepath, FileMode.Open, FileAccess.Read, FileShare.None);
-            StreamReader read_sr = new StreamReader(fileStr);
+            StreamReader reader = new StreamReader(fileStr);
             Transaction tran = null;
-            // Only the HEIDI branch leaves this flag true, so only HEIDI skips its first valid
+            // Only the CS_825 branch leaves this flag true, so only CS_825 skips its first valid
             // line as a header. For the other models, validation sets the flag to false before the
             // check, so every line with enough fields is parsed as data, and any header row is
             // kept only if it has too few fields.
@@ -125,7 +125,7 @@ namespace Calrelio.Companion.Controllers
             string line = null;
             try
             {
-                while ((line = read_sr.ReadLine()) != null)
+                while ((line = reader.ReadLine()) != null)
                 {
                     // A plain comma split has no support for quoting. A field that contains a comma
                     // shifts every later column and may push the line over the minimum count with the
@@ -204,7 +204,7 @@ namespace Calrelio.Companion.Controllers
                         }
                         else if (request.Mode == ModeOfOperation.IDS || request.Mode == ModeOfOperation.DFC)
                         {
-                            // The IDS reader needs fields[0] to fields[18]. TFMS files use the same
+                            // The IDS reader needs fields[0] to fields[18]. DFC files use the same
                             // layout as IDS.
                             if (fields.Count() < 19)
                             {
@@ -213,7 +213,7 @@ namespace Calrelio.Companion.Controllers
                         }
                         else if (request.Mode == ModeOfOperation.BAT)
                         {
-                            // The HATCH reader reads up to fields[6].
+                            // The BAT reader reads up to fields[6].
                             if (fields.Count() < 7)
                             {
                                 continue;
@@ -228,7 +228,7 @@ namespace Calrelio.Companion.Controllers
                     {
                         if (request.Mode == ModeOfOperation.IDS)
                         {
-                            // The HEIDI reader reads up to fields[15].
+                            // The CS_825 reader reads up to fields[15].
                             if (fields.Count() < 16)
                             {
                                 continue;
@@ -304,7 +304,7 @@ namespace Calrelio.Companion.Controllers
                     }
                     else if (request.Model == SupportedModels.CS_825)
                     {
-                        #region model HEIDI
+                        #region model 825
                         if (request.Mode == ModeOfOperation.IDS)
                         {
                             Read_825_IDS_Transaction(ref tran, fields, request.Configuration);
@@ -319,7 +319,7 @@ namespace Calrelio.Companion.Controllers
             }
             finally
             {
-                read_sr.Close();
+                reader.Close();
             }
             return result;
         }
@@ -908,7 +908,7 @@ namespace Calrelio.Companion.Controllers
         }
 
         /// <summary>
-        /// IDS/TFMS layout: id, number, date, time, then three triplets of header, identifier and
+        /// IDS/DFC layout: id, number, date, time, then three triplets of header, identifier and
         /// reference in fields[4] to fields[12], then gross, tare, net, gross accum, net accum and
         /// unit in fields[13] to fields[18].
         /// </summary>
@@ -1045,7 +1045,7 @@ namespace Calrelio.Companion.Controllers
         }
 
         /// <summary>
-        /// HATCH layout: id, date, time, batch cycle, two weight columns, unit. There is no
+        /// BAT layout: id, date, time, batch cycle, two weight columns, unit. There is no
         /// continuous number.
         /// </summary>
         static void Read_225_BAT_Transaction(ref Transaction tran, string[] fields, IndicatorConfiguration config)
@@ -1117,7 +1117,7 @@ namespace Calrelio.Companion.Controllers
         }
 
         /// <summary>
-        /// HEIDI layout: continuous number first, with no indicator id, then date and time.
+        /// CS_825 IDS layout: continuous number first, with no indicator id, then date and time.
         /// fields[3] and fields[4] are not read. Identifiers are in fields[5] to fields[8], weights
         /// start at fields[9], and the unit is in fields[15].
         /// </summary>
@@ -1143,7 +1143,7 @@ namespace Calrelio.Companion.Controllers
             else if (config.IsUSA)
             {
                 var USACulture = new CultureInfo("en-US");
-                // HEIDI times always include seconds in 24-hour form, and there is no 12-hour
+                // CS_825 times always include seconds in 24-hour form, and there is no 12-hour
                 // fallback.
                 if (DateTime.TryParseExact(d_str, "M/dd/yyyy H:mm:ss", USACulture, DateTimeStyles.AssumeLocal, out date))
                 {

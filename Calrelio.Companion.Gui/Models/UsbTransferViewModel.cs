@@ -113,7 +113,7 @@ namespace Calrelio.Companion.Gui.Views.Models
             }
 
             // The field starts null, so this always counts as a change and sets _selectedMOO to
-            // Identifier.
+            // IDS.
             SelectedMode = IDS;
         }
 
