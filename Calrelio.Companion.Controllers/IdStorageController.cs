@@ -116,33 +116,33 @@ namespace Calrelio.Companion.Controllers
 								id.AccumWeight = BitConverter.ToInt32(buffer, 8) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 								id.TareWeight = BitConverter.ToInt32(buffer, 12) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 								id.AccumLoads = BitConverter.ToInt32(buffer, 16);
-								id.IndicatorId = (int)buffer[20];
+								id.IndicatorId = buffer[20];
 							}
 							if (request.Mode == ModeOfOperation.DFC)
 							{
 								id.Id = Encoding.ASCII.GetString(buffer, 0, 7).Trim(charactersToTrim);
-								// Trim records pack fields with no flag byte, so the ints start at
+								// DFC records pack fields with no flag byte, so the ints start at
 								// offset 7, not 8.
 								id.FastCutoffWeight = BitConverter.ToInt32(buffer, 7) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 								id.SlowCutoffWeight = BitConverter.ToInt32(buffer, 11) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 								id.TrimWeight = BitConverter.ToInt32(buffer, 15) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 								id.AccumWeight = BitConverter.ToInt32(buffer, 19) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 								id.CycleCount = BitConverter.ToInt32(buffer, 23);
-								id.IndicatorId = (int)buffer[27];
+								id.IndicatorId = buffer[27];
 							}
 						}
 						else if (request.Model == SupportedModels.CS_225)
 						{
 							if (request.Mode == ModeOfOperation.IDS)
 							{
-								// Model3 records hold two 13-byte ASCII fields, then weights at 26 and
+								// CS_225 records hold two 13-byte ASCII fields, then weights at 26 and
 								// 30, a flag byte at 34 and loads at 35.
 								id.Id = Encoding.ASCII.GetString(buffer, 0, 13).Trim(charactersToTrim);
 								id.ReferenceId = Encoding.ASCII.GetString(buffer, 13, 13).Trim(charactersToTrim);
 								id.AccumWeight = BitConverter.ToInt32(buffer, 26) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 								id.TareWeight = BitConverter.ToInt32(buffer, 30) / (Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision));
 								id.TareFlag = buffer[34].ToString();
-								id.AccumLoads = (int)BitConverter.ToInt32(buffer, 35);
+								id.AccumLoads = BitConverter.ToInt32(buffer, 35);
 							}
 						}
 
@@ -233,13 +233,13 @@ namespace Calrelio.Companion.Controllers
 	                        // precision 2 is written as 123; the product is first rounded to six
 	                        // decimals, so 1.15 (114.99999... when scaled) is still written as 115. A
 	                        // missing value is written as 0.
-	                        bw.Write(id.FastCutoffWeight.HasValue ? (int)Math.Round(id.FastCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+	                        bw.Write(id.FastCutoffWeight.HasValue ? (int)Math.Round(id.FastCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : 0);
 
-							bw.Write(id.SlowCutoffWeight.HasValue ? (int)Math.Round(id.SlowCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.SlowCutoffWeight.HasValue ? (int)Math.Round(id.SlowCutoffWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : 0);
 
-							bw.Write(id.TrimWeight.HasValue ? (int)Math.Round(id.TrimWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.TrimWeight.HasValue ? (int)Math.Round(id.TrimWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : 0);
 
-							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : 0);
 
 							bw.Write(id.CycleCount.HasValue ? id.CycleCount.Value : 0);
 							// Five zero bytes pad the record to the 32 bytes the reader expects: 7 + 5
@@ -261,8 +261,8 @@ namespace Calrelio.Companion.Controllers
 							bw.Write(idPadded);
 							// Any flag other than "2", including null, is written as 1.
 							bw.Write(id.TareFlag == "2" ? (byte)2 : (byte)1);
-							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
-							bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : 0);
+							bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : 0);
 							bw.Write(id.AccumLoads.HasValue ? id.AccumLoads.Value : 0);
 							// Four zero bytes bring the record to the 24 bytes the reader expects: 7 +
 							// 1 + 3 ints of 4 + 4.
@@ -289,9 +289,9 @@ namespace Calrelio.Companion.Controllers
 							}
 							bw.Write(theId);
 
-							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.AccumWeight.HasValue ? (int)Math.Round(id.AccumWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : 0);
 
-							bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : (int)(0.00 * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision)));
+							bw.Write(id.TareWeight.HasValue ? (int)Math.Round(id.TareWeight.Value * Math.Pow(10, request.Configuration.Scale1.DecimalPointPrecision), 6) : 0);
 							bw.Write(id.TareFlag == "2" ? (byte)2 : (byte)1);
 
 							bw.Write(id.AccumLoads.HasValue ? id.AccumLoads.Value : 0);

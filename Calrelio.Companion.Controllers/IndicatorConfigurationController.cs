@@ -28,10 +28,10 @@ namespace Calrelio.Companion.Controllers
 
 			// The path uses the same model-suffix folder as the ID files, then the shared
 			// CFG\CFG.dat path.
-			string cfgFileDirectory = Path.Combine(request.Drivepath, request.Model.ToString().Substring(3));
-			cfgFileDirectory = Path.Combine(cfgFileDirectory, UsbDriveController.PartialConfigurationPath);
+			string cfgFilePath = Path.Combine(request.Drivepath, request.Model.ToString().Substring(3));
+			cfgFilePath = Path.Combine(cfgFilePath, UsbDriveController.PartialConfigurationPath);
 
-			if (!File.Exists(cfgFileDirectory))
+			if (!File.Exists(cfgFilePath))
 			{
 				return null;
 			}
@@ -59,7 +59,7 @@ namespace Calrelio.Companion.Controllers
 				return null;
 			}
 
-			BinaryReader br = new BinaryReader(new FileStream(cfgFileDirectory, FileMode.Open, FileAccess.Read, FileShare.None));
+			BinaryReader br = new BinaryReader(new FileStream(cfgFilePath, FileMode.Open, FileAccess.Read, FileShare.None));
 			
 			byte[] buffer = new byte[recordByteLength];
 			int bytesRead = 0;
@@ -72,61 +72,61 @@ namespace Calrelio.Companion.Controllers
 			
 				if (request.Model == SupportedModels.CS_205 || request.Model == SupportedModels.CS_210)
 				{
-					// Model1 layout: units flag, decimal precision, interval and indicator ID, one
-					// byte each.
-					indicatorConfiguration.IsUSA = buffer[0] == 0 ? false : true;
-					indicatorConfiguration.Scale1.DecimalPointPrecision = (int)buffer[1];
+					// CS_205 and CS_210 layout: units flag, decimal precision, interval and indicator
+					// ID, one byte each.
+					indicatorConfiguration.IsUSA = buffer[0] != 0;
+					indicatorConfiguration.Scale1.DecimalPointPrecision = buffer[1];
 					indicatorConfiguration.Scale1.Interval = buffer[2];
-					indicatorConfiguration.IndicatorId = (int)buffer[3];
+					indicatorConfiguration.IndicatorId = buffer[3];
 				}
 				else if (request.Model == SupportedModels.CS_225)
 				{
-					// Model3 layout: 4 header bytes, then 13 bytes per scale for three scales: 4 +
+					// CS_225 layout: 4 header bytes, then 13 bytes per scale for three scales: 4 +
 					// 3 * 13 = 43.
-					indicatorConfiguration.IsUSA = buffer[0] == 0 ? false : true;
-					indicatorConfiguration.IndicatorId = (int)buffer[1];
+					indicatorConfiguration.IsUSA = buffer[0] != 0;
+					indicatorConfiguration.IndicatorId = buffer[1];
 					indicatorConfiguration.NumberOfScales = buffer[2];
-					indicatorConfiguration.IsTotalized = buffer[3] == 0 ? false : true;
+					indicatorConfiguration.IsTotalized = buffer[3] != 0;
 
-					indicatorConfiguration.Scale1.DecimalPointPrecision = (int)buffer[4];
+					indicatorConfiguration.Scale1.DecimalPointPrecision = buffer[4];
 					indicatorConfiguration.Scale1.Interval = buffer[5];
-					indicatorConfiguration.Scale1.Capacity = System.BitConverter.ToInt32(buffer, 6);
+					indicatorConfiguration.Scale1.Capacity = BitConverter.ToInt32(buffer, 6);
 					indicatorConfiguration.Scale1.NumberOfWeightRanges = buffer[10];
-					indicatorConfiguration.Scale1.DecimalPointPrecision2 = (int)buffer[11];
+					indicatorConfiguration.Scale1.DecimalPointPrecision2 = buffer[11];
 					indicatorConfiguration.Scale1.Interval2 = buffer[12];
-					indicatorConfiguration.Scale1.Capacity1 = System.BitConverter.ToInt32(buffer, 13);
+					indicatorConfiguration.Scale1.Capacity1 = BitConverter.ToInt32(buffer, 13);
 					
-					indicatorConfiguration.Scale2.DecimalPointPrecision = (int)buffer[17];
+					indicatorConfiguration.Scale2.DecimalPointPrecision = buffer[17];
 					indicatorConfiguration.Scale2.Interval = buffer[18];
-					indicatorConfiguration.Scale2.Capacity = System.BitConverter.ToInt32(buffer, 19);
+					indicatorConfiguration.Scale2.Capacity = BitConverter.ToInt32(buffer, 19);
 					indicatorConfiguration.Scale2.NumberOfWeightRanges = buffer[23];
-					indicatorConfiguration.Scale2.DecimalPointPrecision2 = (int)buffer[24];
+					indicatorConfiguration.Scale2.DecimalPointPrecision2 = buffer[24];
 					indicatorConfiguration.Scale2.Interval2 = buffer[25];
-					indicatorConfiguration.Scale2.Capacity1 = System.BitConverter.ToInt32(buffer, 26);
+					indicatorConfiguration.Scale2.Capacity1 = BitConverter.ToInt32(buffer, 26);
 					
-					indicatorConfiguration.Scale3.DecimalPointPrecision = (int)buffer[30];
+					indicatorConfiguration.Scale3.DecimalPointPrecision = buffer[30];
 					indicatorConfiguration.Scale3.Interval = buffer[31];
-					indicatorConfiguration.Scale3.Capacity = System.BitConverter.ToInt32(buffer, 32);
+					indicatorConfiguration.Scale3.Capacity = BitConverter.ToInt32(buffer, 32);
 					indicatorConfiguration.Scale3.NumberOfWeightRanges = buffer[36];
-					indicatorConfiguration.Scale3.DecimalPointPrecision2 = (int)buffer[37];
+					indicatorConfiguration.Scale3.DecimalPointPrecision2 = buffer[37];
 					indicatorConfiguration.Scale3.Interval2 = buffer[38];
-					indicatorConfiguration.Scale3.Capacity1 = System.BitConverter.ToInt32(buffer, 39);
+					indicatorConfiguration.Scale3.Capacity1 = BitConverter.ToInt32(buffer, 39);
 				}
 				else if (request.Model == SupportedModels.CS_825)
 				{
-					// Model4 scale fields are read one byte past offset 48, so interval is at 55
+					// CS_825 scale fields are read one byte past offset 48, so interval is at 55
 					// and capacity at 50.
 					var offset = sizeof(byte);
 
 					//Determine if the indictor is configured for USA or Metric
-					indicatorConfiguration.IsUSA = (buffer[48 + 16] & 0x02) == 0x02 ? true : false;
+					indicatorConfiguration.IsUSA = (buffer[48 + 16] & 0x02) == 0x02;
 					indicatorConfiguration.IndicatorId = 0;
 					indicatorConfiguration.NumberOfScales = buffer[0];
 					indicatorConfiguration.IsTotalized = false;
 					indicatorConfiguration.Scale1.DecimalPointPrecision = 0;  //Decimal Point Precision
 					indicatorConfiguration.Scale1.Interval = buffer[48 + offset + 6];   //Interval value
 					// Capacity is stored as a float here and truncated to an int.
-					indicatorConfiguration.Scale1.Capacity = (int)System.BitConverter.ToSingle(buffer, 48 + offset + 2);   //Capacity value					
+					indicatorConfiguration.Scale1.Capacity = (int)BitConverter.ToSingle(buffer, 48 + offset + 2);   //Capacity value					
 				}
 			}
 
