@@ -214,7 +214,7 @@ namespace Calrelio.Companion.Gui.Views.DataModels
             // The stored flag "1" reads as false, and any other value reads as true.
             // WriteToIdentifier writes false as "1" and true as "2", so a value other than "1" or
             // "2" reads as true and is saved back as "2".
-            TareFlag = _identifier.TareFlag == "1" ? false : true;
+            TareFlag = _identifier.TareFlag != "1";
             TareWeight = _identifier.TareWeight;
             AccumulatedWeight = _identifier.AccumWeight;
             AccumulatedLoads = _identifier.AccumLoads;
@@ -233,7 +233,7 @@ namespace Calrelio.Companion.Gui.Views.DataModels
         {
             _identifier.Id = Id;
             _identifier.IndicatorId = IndicatorId;
-            _identifier.TareFlag = TareFlag == false ? "1" : "2";
+            _identifier.TareFlag = TareFlag ? "2" : "1";
             _identifier.TareWeight = TareWeight;
             _identifier.AccumWeight = AccumulatedWeight;
             _identifier.AccumLoads = AccumulatedLoads;

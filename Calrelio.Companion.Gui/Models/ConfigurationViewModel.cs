@@ -180,7 +180,7 @@ namespace Calrelio.Companion.Gui.Views.Models
             }
 
 
-            ((Window)(object)View).DialogResult = true;
+            ((Window)View).DialogResult = true;
         }
 
         void OnCompactBrowse(object obj)
@@ -216,11 +216,11 @@ namespace Calrelio.Companion.Gui.Views.Models
         /// </summary>
         bool TestConnectionToSQL(bool wantSuccessMessage)
         {
-            ((object)View as Window).Cursor = System.Windows.Input.Cursors.Wait;
+            (View as Window).Cursor = System.Windows.Input.Cursors.Wait;
             // Filled by TestSqlConnection through ref and added to the end of the error box.
             string errorMessage = string.Empty;
             bool success = DatabaseController.TestSqlConnection(ServerName, InstanceName, UseIntegratedSecurity, Username, Password, ref errorMessage);
-            ((object)View as Window).Cursor = System.Windows.Input.Cursors.Arrow;
+            (View as Window).Cursor = System.Windows.Input.Cursors.Arrow;
             if (!success)
             {
                 System.Windows.MessageBox.Show(
@@ -250,7 +250,7 @@ namespace Calrelio.Companion.Gui.Views.Models
         /// </summary>
         void Cancel()
         {
-            ((Window)(object)View).DialogResult = false;
+            ((Window)View).DialogResult = false;
         }
     }
 }
