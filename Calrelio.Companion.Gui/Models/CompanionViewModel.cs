@@ -114,7 +114,7 @@ namespace Calrelio.Companion.Gui.Views.Models
 			base.ViewLoaded();
 
 			// Start listening for windows messages so we'll know when eg USB drives are added/removed.
-			System.Windows.Interop.HwndSource source = PresentationSource.FromVisual(base.View as Visual) as HwndSource;
+			HwndSource source = PresentationSource.FromVisual(base.View as Visual) as HwndSource;
 			// The hook must be added before registering, so device messages reaching this window's
 			// handle have a handler.
 			source.AddHook(WindowsProc);
@@ -123,22 +123,21 @@ namespace Calrelio.Companion.Gui.Views.Models
 			DEV_BROADCAST_DEVICEINTERFACE usbDeviceType = new DEV_BROADCAST_DEVICEINTERFACE();
 			// dbcc_size must be the marshalled size of the structure, not the managed size.
 			// Windows checks it against the buffer it receives.
-			int size = System.Runtime.InteropServices.Marshal.SizeOf(usbDeviceType);
+			int size = Marshal.SizeOf(usbDeviceType);
 
 			usbDeviceType.dbcc_size = size;
 			usbDeviceType.dbcc_devicetype = DBT_DEVTYP_DEVICEINTERFACE;
 
-			IntPtr buffer = IntPtr.Zero;
-			buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
+			IntPtr buffer = Marshal.AllocHGlobal(size);
 
-			System.Runtime.InteropServices.Marshal.StructureToPtr(usbDeviceType, buffer, true);
+			Marshal.StructureToPtr(usbDeviceType, buffer, true);
 			// DEVICE_NOTIFY_ALL_INTERFACE_CLASSES makes the filter's class GUID ignored, so a zero
 			// GUID still receives arrivals of every interface class. A zero handle means
 			// registration failed, and the unload path then passes that zero handle to
 			// UnregisterDeviceNotification.
 			_notificationHandle = RegisterDeviceNotification(source.Handle, buffer, DEVICE_NOTIFY_ALL_INTERFACE_CLASSES);
 			// Registration copies the filter, so its buffer is freed at once.
-			System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+			Marshal.FreeHGlobal(buffer);
 			if (_notificationHandle == IntPtr.Zero)
 				System.Windows.MessageBox.Show("Register Device Notification Failed.");
 		}
@@ -150,7 +149,7 @@ namespace Calrelio.Companion.Gui.Views.Models
 		protected override void ViewUnloaded()
 		{
 			// Stop listening for windows messages
-			System.Windows.Interop.HwndSource source = PresentationSource.FromVisual(base.View as Visual) as HwndSource;
+			HwndSource source = PresentationSource.FromVisual(base.View as Visual) as HwndSource;
 
 			// Unregister for notifications
 			if (UnregisterDeviceNotification(_notificationHandle) == 0)
